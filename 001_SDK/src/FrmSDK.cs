@@ -143,7 +143,7 @@ namespace SDK
                 where.Clear();
                 contenido.Clear();
 
-                tabla.AppendLine("Producto");
+                tabla.AppendLine("Producto Prod");
                 campos.AppendLine("Prod.CIDPRODUCTO,Prod.CCODIGOPRODUCTO");
                 campos.AppendLine(" ");
 
@@ -459,7 +459,7 @@ namespace SDK
                             }
                             // Saved before the product is recosted so an interrupted run resumes
                             // at this product; a failed write stops the loop.
-                            if (!productoPendiente(pro[0].ToString()))
+                            if (!productoPendiente(pro[1].ToString()))
                             {
                                 break;
                             }
@@ -474,6 +474,7 @@ namespace SDK
                                 SDK.fTerminaSDK();
                                 Application.ExitThread();
                                 cerrarVentana();
+                                return;
                             }
                             else
                             {
@@ -487,7 +488,7 @@ namespace SDK
                         cerrarVentana();
                     } else
                     {
-                        if (SDK.lError != 0)
+                        if (errorSDK)
                         {
                             Application.ExitThread();
                             cerrarVentana();

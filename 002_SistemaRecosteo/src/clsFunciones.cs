@@ -7,7 +7,7 @@ namespace SistemaRecosteo
 {
     class clsFunciones
     {
-        string key = "<LICENSE_PASSPHRASE>";
+        internal string key = "<LICENSE_PASSPHRASE>";
         clsFuncionesSQL objSql = new clsFuncionesSQL();
         DataTable dtLicencias;
         public bool LicenciaValida = false;
@@ -28,7 +28,7 @@ namespace SistemaRecosteo
 
             dtLicencias = null;
 
-            dtLicencias = objSql.getSelectQueryDataTable("tblParametros", "clave_parametro,valor_parametro", "valor_parametro like '%Sistema:Recosteo|%'", conn);
+            dtLicencias = objSql.getSelectQueryDataTable("tblParametros", "clave_parametro,valor_parametro", "WHERE valor_parametro like '%Sistema:Recosteo|%'", conn);
 
             string rfc = obtenerRFC(empresa);
 

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace SistemaRecosteo
 {
+    using SDK = global::SDK.SDK;
+
     class clsFuncionesSDK
     {
         public void rError(int iError)

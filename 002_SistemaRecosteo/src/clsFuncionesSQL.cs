@@ -69,7 +69,7 @@ namespace SistemaRecosteo
         public bool getSelectQueryExiste(string recibeTabla, string recibeCampos, string recibeWhere, SqlConnection recibeConexion)
         {
             bool regresaExiste = false;
-            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " where " + recibeWhere;
+            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " " + recibeWhere;
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             SqlDataReader reader = execSql.ExecuteReader();
             while (reader.Read())
@@ -88,7 +88,7 @@ namespace SistemaRecosteo
 
         public int getSelectQueryId(string recibeTabla, string recibeCampos, string recibeWhere, SqlConnection recibeConexion)
         {
-            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " where " + recibeWhere;
+            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " " + recibeWhere;
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             SqlDataReader reader = execSql.ExecuteReader();
             int regresaId = 0;
@@ -103,7 +103,7 @@ namespace SistemaRecosteo
 
         public double getSelectQueryDouble(string recibeTabla, string recibeCampos, string recibeWhere, SqlConnection recibeConexion)
         {
-            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " where " + recibeWhere;
+            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " " + recibeWhere;
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             SqlDataReader reader = execSql.ExecuteReader();
             double regresaId = 0;
@@ -118,7 +118,7 @@ namespace SistemaRecosteo
 
         public string getSelectQueryString(string recibeTabla, string recibeCampos, string recibeWhere, SqlConnection recibeConexion)
         {
-            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " where " + recibeWhere;
+            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " " + recibeWhere;
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             SqlDataReader reader = execSql.ExecuteReader();
             string regresaCadena = "";
@@ -135,7 +135,7 @@ namespace SistemaRecosteo
         public DataTable getSelectQueryDataTable(string recibeTabla, string recibeCampos, string recibeWhere, SqlConnection recibeConexion)
         {
             DataTable regresaTabla = new DataTable();
-            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " where " + recibeWhere;
+            string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " " + recibeWhere;
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             execSql.CommandTimeout = 300;
             SqlDataReader reader = execSql.ExecuteReader();

@@ -1,4 +1,5 @@
 using Bunifu.Framework.UI;
+using SistemaRecosteo.Formularios;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -226,9 +227,9 @@ namespace SistemaRecosteo
                 //--Se realiza la consulta de la licencia del cliente y se obtiene el status y fecha de vencimiento
                 var licenciaClienteStatus = objFunciones.ValidarLicencia(bd, conn2);
 
-                // The "404" answer is taken as status 0 and leaves diasLicencia at 0 and the
-                // expiry date empty.
-                if (licenciaClienteStatus.Equals("404"))
+                // The "Licencia Vencida o Inválida." answer is taken as status 0 and leaves
+                // diasLicencia at 0 and the expiry date empty.
+                if (licenciaClienteStatus.Equals("Licencia Vencida o Inválida."))
                 {
                     licencia = 0; //Licencia vencida
                 }

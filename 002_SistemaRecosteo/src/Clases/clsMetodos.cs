@@ -102,7 +102,7 @@ namespace SistemaRecosteo.Clases
                 where.AppendLine("(PFK_PPRIMER_MOVIMIENTO_IDEJERCICIO = (SELECT");
                 where.AppendLine("PK_PIDEJERCICIO");
                 where.AppendLine("FROM");
-                where.AppendLine("admEjercicios");
+                where.AppendLine("admEjercicios))");
 
 
                 // The comparison is case-sensitive. Any value other than "Inicial", including
@@ -167,10 +167,11 @@ namespace SistemaRecosteo.Clases
             contenido.Clear();
             where.Clear();
 
-            // This call sets error to false and reuses the conexion field, which is reassigned
-            // below. If the lookup fails it returns "", and DateTime.ToString("") falls back to
-            // the general culture format.
+            // This call reuses the conexion field, which is reassigned below. If the lookup fails
+            // it returns "" and sets error, which is cleared so that only this search's own failure
+            // is reported; DateTime.ToString("") falls back to the general culture format.
             string formatoFechaEmpresa = SELECT_FormatoFechaSQL(); //Formato de la feha de la empresa
+            error = false;
 
 
             try
@@ -206,6 +207,7 @@ namespace SistemaRecosteo.Clases
                 where.AppendLine("AND PK_CCODIGOPRODUCTO IN (SELECT");
                 where.AppendLine("PK_CCODIGOPRODUCTO");
                 where.AppendLine("FROM");
+                where.AppendLine("admProductos WHERE 1 = 1");
                 where.AppendLine(clasificacion1 + " ");
                 where.AppendLine(clasificacion2 + " ");
                 where.AppendLine(clasificacion3 + " ");
@@ -223,10 +225,10 @@ namespace SistemaRecosteo.Clases
                     where.AppendLine("admMovimientos");
                     where.AppendLine("WHERE");
                     where.AppendLine("PFK_CTIPOMOVIMIENTO IN ('I','R')");
-                    where.AppendLine("AND CFECHA BETWEEN <<'" + fechaInio.ToString(formatoFechaEmpresa) + "' AND '" + fechaFin.ToString(formatoFechaEmpresa) + "'");
-                    where.AppendLine(">> GROUP BY PK_CCODIGOPRODUCTO)");
-                    where.AppendLine("GROUP BY PK_CCODIGOPRODUCTO )");
+                    where.AppendLine("AND CFECHA BETWEEN '" + fechaInio.ToString(formatoFechaEmpresa) + "' AND '" + fechaFin.ToString(formatoFechaEmpresa) + "'");
+                    where.AppendLine(" GROUP BY PK_CCODIGOPRODUCTO)");
                 }
+                where.AppendLine("GROUP BY PK_CCODIGOPRODUCTO )");
 
                 where.AppendLine("GROUP BY PK_CCODIGOPRODUCTO,PK_CNOMBREPRODUCTO");
                 where.AppendLine("ORDER BY PK_CCODIGOPRODUCTO ASC");
@@ -390,8 +392,8 @@ namespace SistemaRecosteo.Clases
                 // SUBSTRING is 1-based, so this reads 11 characters, positions 31 to 41 of
                 // CNOMBRECAMPO, for the CFECHA column of admDocumentos. It returns "" when no row
                 // matches.
-                salida = objSql.getSelectQueryString("TOP (1) SUBSTRING(CNOMBRECAMPO,31,11) AS FORMATOFECHA",
-                                                      "INFORMATION_SCHEMA.COLUMNS",
+                salida = objSql.getSelectQueryString("INFORMATION_SCHEMA.COLUMNS",
+                                                      "TOP (1) SUBSTRING(CNOMBRECAMPO,31,11) AS FORMATOFECHA",
                                                        "WHERE (TABLE_NAME = 'admDocumentos' AND COLUMN_NAME = 'CFECHA')",
                                                        conexion);
 
