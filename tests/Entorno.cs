@@ -17,7 +17,7 @@ namespace Tests
     /// (the programs read them beside their executable) pointing at it. Each test starts on an
     /// empty catalog, with no recosteoIDProd.txt.
     /// </summary>
-    public class Entorno : IDisposable
+    public class Entorno
     {
         public const string Servidor = "127.0.0.1,14333";
         public const string Catalogo = Servidor + "_contab";
@@ -47,11 +47,6 @@ namespace Tests
             Ini("Delta_Torvovan.ini", "[BD]", "String=" + Servidor, "Usuario=sa", "Origen=" + Catalogo,
                 "[SDK]", "Alias=SUPERVISOR", "password=", "Usuario=SUPERVISOR", "RutaSDK=");
             Ini("BDsPrincipales.ini", "[database]", "Empresa=adPrueba");
-        }
-
-        public void Dispose()
-        {
-            SqlConnection.ClearAllPools();
         }
 
         public static void Ini(string nombre, params string[] lineas)

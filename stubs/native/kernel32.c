@@ -83,7 +83,7 @@ static char *key_value(char *line, const char *key)
 int GetPrivateProfileString(const char *section, const char *key, const char *def, char *ret,
                             int size, const char *file)
 {
-    char **lines, *path = unix_path(file), value[4096];
+    char **lines, *path = unix_path(file), value[4096], *text;
     int n = read_lines(path, &lines), i, in_section = 0, found = 0, len;
     snprintf(value, sizeof value, "%s", def ? def : "");
     for (i = 0; i < n && !found; i++) {
@@ -99,10 +99,11 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     free(path);
     if (size <= 0)
         return 0;
-    len = (int)strlen(trim(value));
+    text = trim(value);
+    len = (int)strlen(text);
     if (len > size - 1)
         len = size - 1;
-    memcpy(ret, trim(value), len);
+    memcpy(ret, text, len);
     ret[len] = '\0';
     return len;
 }
