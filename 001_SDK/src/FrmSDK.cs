@@ -472,7 +472,6 @@ namespace SDK
                             {
                                 SDK.fCierraEmpresa();
                                 SDK.fTerminaSDK();
-                                Application.ExitThread();
                                 cerrarVentana();
                                 return;
                             }
@@ -484,13 +483,11 @@ namespace SDK
                         productoPendiente("None");
                         SDK.fCierraEmpresa();
                         SDK.fTerminaSDK();
-                        Application.ExitThread();
                         cerrarVentana();
                     } else
                     {
                         if (errorSDK)
                         {
-                            Application.ExitThread();
                             cerrarVentana();
                         }
                     }
