@@ -76,13 +76,14 @@ namespace Tests
         }
 
         [Fact]
-        public void FiltroDeFechas_ComparaLaHoraDeModificacion()
+        public void FiltroDeFechas_ComparaElDiaDeModificacion()
         {
             Productos();
             Sql("INSERT INTO Tmp_FechasModificacion VALUES (2)");
-            Archivo_("P001■P003", fechas: "CHK■01/01/1900 10:00■01/01/1900 11:30");
+            // P001 was changed before the range, P002 is listed as already changed, P003 on its last day.
+            Archivo_("P001■P003", fechas: "CHK■" + new DateTime(2026, 3, 2).ToShortDateString() + "■" + new DateTime(2026, 3, 3).ToShortDateString());
             Correr();
-            Assert.Equal(new[] { "P001" }, Recosteados());
+            Assert.Equal(new[] { "P003" }, Recosteados());
         }
 
         [Fact]

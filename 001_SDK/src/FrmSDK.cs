@@ -155,7 +155,7 @@ namespace SDK
 
                 if (ChkFiltro)
                 {
-                    where.AppendLine("AND convert(datetime,convert(varchar(5),Prod.CFECHAULTIMAMODIFICACION,108))");
+                    where.AppendLine("AND convert(datetime,convert(varchar(8),Prod.CFECHAULTIMAMODIFICACION,112))");
                     where.AppendLine("    BETWEEN convert(datetime,'" + dtIni.ToString(srtFormatoFechas) + "',108) AND convert(datetime,'" + dtFin.ToString(srtFormatoFechas) + "',108)");
                     where.AppendLine(
                         "AND Prod.CIDPRODUCTO NOT IN (SELECT DISTINCT(CIDPRODUCTO) FROM Tmp_FechasModificacion)");

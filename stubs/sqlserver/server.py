@@ -21,7 +21,7 @@ HERE = os.path.dirname(os.path.abspath(__file__))
 COLLATION = bytes([0x09, 0x04, 0xD0, 0x00, 0x34])
 PACKET_SIZE = 4096
 EPOCH = datetime.datetime(1900, 1, 1)
-DATE_FORMATS = ('%Y-%m-%d %H:%M:%S.%f', '%Y-%m-%d %H:%M:%S', '%Y-%m-%d %H:%M', '%Y-%m-%d')
+DATE_FORMATS = ('%Y-%m-%d %H:%M:%S.%f', '%Y-%m-%d %H:%M:%S', '%Y-%m-%d %H:%M', '%Y-%m-%d', '%Y%m%d')
 
 
 def ucs2(text):
@@ -35,7 +35,7 @@ def b_varchar(text):
 # ---------------------------------------------------------------- T-SQL for SQLite
 
 def parse_datetime(value):
-    """A datetime from a datetime, an ISO text, a month/day/year text or a time alone."""
+    """A datetime from a datetime, an ISO text (with or without separators), a month/day/year text or a time alone."""
     if isinstance(value, datetime.datetime) or value is None:
         return value
     text = str(value).strip()
