@@ -102,10 +102,23 @@ namespace Tests
         }
 
         [Fact]
-        public void ErrorDeConsulta_SeMuestra()
+        public void ErrorDeConsultaODeConexion_SeMuestra()
         {
             Sql("DROP TABLE admProductos");
             Assert.Contains("admProductos", Abrir(form => { }).Mensajes.Single());
+
+            Ini("Config.ini", "[Conexión]", "Server=127.0.0.1,1", "InstUser=sa", "InstPassword=x");
+            string[] clasificaciones = null;
+            var ventanas = Abrir(form =>
+            {
+                clasificaciones = Control<ComboBox>(form, "cbClasificacion1").Items.Cast<DataRowView>().Select(r => r["CVALORCLASIFICACION"].ToString()).ToArray();
+                Control<Button>(form, "btnBuscar").PerformClick();
+            });
+            Assert.Equal(new[] { "" }, clasificaciones);
+            string conexion = "No se pudo realizar la conexión";
+            // Load: four queries without a connection, then the error; Buscar: two more, then the error.
+            Assert.Equal(new[] { conexion, conexion, conexion, conexion, "ExecuteReader", conexion, conexion, "ExecuteReader" },
+                         ventanas.Mensajes.Select(m => m.Split(':')[0]));
         }
     }
 }

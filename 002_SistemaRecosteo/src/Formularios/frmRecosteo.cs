@@ -32,7 +32,7 @@ namespace SistemaRecosteo.Formularios
                 valores.Columns.Add("CCODIGOVALORCLASIFICACION");
                 valores.Columns.Add("CVALORCLASIFICACION");
                 valores.Rows.Add("None", "None", "");
-                if (dtClasificaciones != null)
+                if (dtClasificaciones != null && !objMetodos.error)
                 {
                     foreach (DataRow dr in dtClasificaciones.Select("CNUMEROCAMPO = " + (i + 1)))
                     {
@@ -44,7 +44,7 @@ namespace SistemaRecosteo.Formularios
             }
 
             dtPeriodos = objMetodos.SELECT_Periodos();
-            if (dtPeriodos != null)
+            if (dtPeriodos != null && !objMetodos.error)
             {
                 cbEjercicio.DataSource = dtPeriodos.DefaultView.ToTable(true, "PK_PIDEJERCICIO").Rows.Cast<DataRow>().Select(dr => dr[0].ToString()).ToList();
             }
