@@ -58,7 +58,8 @@ namespace Tests
             Archivo_("P001■P003");
             Correr(sdk => Control<Label>(sdk, "lbPercent").TextChanged += (s, e) => Control<Button>(sdk, "btnRecosteo").PerformClick());
             Assert.Equal(new[] { "P001" }, Recosteados());
-            Assert.Equal("None", Pendiente());
+            // A stopped run keeps its resume point.
+            Assert.Equal("P001", Pendiente());
         }
 
         [Fact]
@@ -69,10 +70,10 @@ namespace Tests
             {
                 System.Threading.Thread.Sleep(1000);
             }
-            Archivo_("P001■P003", hora: "CHK■" + DateTime.Now.ToString("HH:mm"));
+            Archivo_("P001■P003", hora: "CHK■" + DateTime.Now.ToString("HH:mm"), reanudar: "P002");
             Correr();
             Assert.Empty(Recosteados());
-            Assert.Equal("None", Pendiente());
+            Assert.Equal("P002", Pendiente());
         }
 
         [Fact]

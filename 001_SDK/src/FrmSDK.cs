@@ -168,6 +168,8 @@ namespace SDK
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Excepción", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                // The run is taken as stopped, so proceso keeps the saved resume point.
+                pararProceso = true;
             }
             finally
             {
@@ -338,7 +340,10 @@ namespace SDK
                 }
                 else
                 {
-                    productoPendiente("None");
+                    if (!pararProceso)
+                    {
+                        productoPendiente("None");
+                    }
                     MessageBox.Show("No se hay productos que procesar!");
                     Close();
                 }
@@ -454,6 +459,7 @@ namespace SDK
                                 chkActivado = finalizarProceso();
                                 if (!chkActivado)
                                 {
+                                    pararProceso = true;
                                     break;
                                 }
                             }
@@ -480,7 +486,11 @@ namespace SDK
                                 mensajesRTB(porc);
                             }
                         }
-                        productoPendiente("None");
+                        // A stopped run keeps its resume point; only a finished one clears it.
+                        if (!pararProceso)
+                        {
+                            productoPendiente("None");
+                        }
                         SDK.fCierraEmpresa();
                         SDK.fTerminaSDK();
                         cerrarVentana();

@@ -308,7 +308,7 @@ namespace SDK {
         public static extern Int32 fBuscaCteProv(string aCodCteProv);
 
         [DllImport("MGWServicios.DLL")]
-        public static extern Int32 fLeeDatoCteProv(string aCampo, ref string aValor, Int32 aLen);
+        public static extern Int32 fLeeDatoCteProv(string aCampo, StringBuilder aValor, Int32 aLen);
 
         [DllImport("MGWServicios.DLL")]
         public static extern Int32 fSetDatoCteProv(string aCampo, string aValor);

@@ -57,10 +57,7 @@ namespace SDK
             System.Text.StringBuilder Buffer = new System.Text.StringBuilder(1024);
             UInt32 regType = 0;
             resultado = SDK.RegQueryValueEx(registryKey, "DirectorioBase", 0, out regType, Buffer, ref resultado1);
-            if (resultado != 0)
-            {
-                resultado = SDK.RegCloseKey(registryKey);
-            }
+            resultado = SDK.RegCloseKey(registryKey);
             resultado = SDK.SetCurrentDirectory(Buffer.ToString());
 
             clsAdministradorINI objINI = new clsAdministradorINI(Path.GetDirectoryName(Application.ExecutablePath) + @"\Delta_Torvovan.ini");
@@ -82,7 +79,8 @@ namespace SDK
                     {
                         blnGAA = true;
                         iResult = SDK.fInicioSesionSDKCONTPAQi(strAliasBD, strRutaSDK);
-                        iResult = SDK.fAbreEmpresa(empresa);
+                        if (iResult == 0)
+                            iResult = SDK.fAbreEmpresa(empresa);
                         if (iResult != 0)
                             bRegresa = true;
                     }

@@ -28,7 +28,7 @@ namespace SDK
                 strServidor2 = strSub;
             }
             SqlConnection cnnSQLOrigen = new SqlConnection();
-            String strNombreBDOrigenSQL = ("Data source=" + objIni.IniReadValue("BD", "String") + ";user id=" + objIni.IniReadValue("BD", "Usuario") + ";password=" + strServidor2 + ";database=" + objIni.IniReadValue("BD", "Origen"));
+            String strNombreBDOrigenSQL = ("Data source=" + objIni.IniReadValue("BD", "String") + ";user id=" + objIni.IniReadValue("BD", "Usuario") + ";password=" + objIni.IniReadValue("BD", "Password") + ";database=" + objIni.IniReadValue("BD", "Origen"));
             cnnSQLOrigen.ConnectionString = strNombreBDOrigenSQL;
             if (strNombreBDOrigenSQL.CompareTo("") != 0)
             {
@@ -65,9 +65,9 @@ namespace SDK
                     cnnSQLOrigen.Open();
                     return cnnSQLOrigen;
                 }
-                catch
+                catch (Exception er)
                 {
-                    MessageBox.Show("Error al conectar con la BD: ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Error al conectar con la BD: " + er, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return null;
                 }
             }
@@ -162,7 +162,7 @@ namespace SDK
             catch
             {
                 reader.Close();
-                return dtbReading;
+                throw;
             }
         }
         public Boolean setInsertQuery(String recibeTabla, String recibeCampos, String recibeContenido, SqlConnection recibeConexion) {
@@ -246,9 +246,9 @@ namespace SDK
             if (reading == "M/d/yyyy")
                 reading = "MM/dd/yyyy";
             if (reading == "H:mm:ss")
-                reading = "hh:mm:ss";
+                reading = "HH:mm:ss";
             if (reading == "MM/d/yyyy H:mm:ss")
-                reading = "MM/dd/yyyy hh:mm:ss";
+                reading = "MM/dd/yyyy HH:mm:ss";
 
             return reading;
         }
