@@ -56,15 +56,13 @@ namespace SistemaRecosteo
             if (0 != lResult)
             {
                 MessageBox.Show("No se encontró el registro del sistema está mal instalado");
+                return true;
             }
             uint lpType = 1024;
             StringBuilder ValorRegistro = new StringBuilder(1024);
             uint dwType = 0;
             lResult = SDK.RegQueryValueEx(hKeyResult, "DIR_SDK", 0, out dwType, ValorRegistro, ref lpType);
-            if (0 != lResult)
-            {
-                lResult = SDK.RegCloseKey(hKeyResult); //No se logró leer el registro
-            }
+            lResult = SDK.RegCloseKey(hKeyResult);
             lResult = SDK.SetCurrentDirectory(ValorRegistro.ToString());
 
             clsAdministradorINI objIni = new clsAdministradorINI(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + @"\Config.ini");
@@ -77,15 +75,15 @@ namespace SistemaRecosteo
                 if (Cpass != "")
                 {
                     //Abrimos el SDK
-                    SDK.fInicioSesionSDK(Mpass, Min);
+                    SDK.fInicioSesionSDK(Min, Mpass);
                     //Nos aseguramos de declarar el "Sistema", ya sea comerciales, bancos o nomina 
                     iError = SDK.fSetNombrePAQ(sKeyAlias);
                     if (iError == 0)
                     {
                         CloseSDK = true;
-                        iError = SDK.fInicioSesionSDKCONTPAQi(Cpass, Cmin);
+                        iError = SDK.fInicioSesionSDKCONTPAQi(Cmin, Cpass);
                         //conectado al sistema lograremos abrir la base de datos
-                        iError = SDK.fAbreEmpresa(empresa);
+                        if (iError == 0) iError = SDK.fAbreEmpresa(empresa);
                         if (iError != 0)
                         {
                             error = true;

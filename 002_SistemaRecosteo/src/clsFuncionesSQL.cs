@@ -233,7 +233,7 @@ namespace SistemaRecosteo
 
         public string getFormatoFechaSql(SqlConnection recibeConexion)
         {
-            string sqlQuery = "SET DATEFORMAT DMY SELECT @@DATEFORMAT AS 'DATEFORMAT'";
+            string sqlQuery = "SELECT @@DATEFORMAT AS 'DATEFORMAT'";
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             SqlDataReader reader = execSql.ExecuteReader();
             string regresaCadena = "";
@@ -244,8 +244,8 @@ namespace SistemaRecosteo
             }
             reader.Close();
             if (regresaCadena == "dmy") regresaCadena = "es-ES";
-            if (regresaCadena == "mdy") regresaCadena = "es-MX";
-            if (regresaCadena == "ymd") regresaCadena = "en-US";
+            if (regresaCadena == "mdy") regresaCadena = "en-US";
+            if (regresaCadena == "ymd") regresaCadena = "ja-JP";
             
             return regresaCadena;
         }

@@ -389,11 +389,11 @@ namespace SistemaRecosteo.Clases
 
                 conexion = objSql.doConexionSQLComercial();
 
-                // SUBSTRING is 1-based, so this reads 11 characters, positions 31 to 41 of
+                // SUBSTRING is 1-based, so this reads 12 characters, positions 31 to 42 of
                 // CNOMBRECAMPO, for the CFECHA column of admDocumentos. It returns "" when no row
                 // matches.
                 salida = objSql.getSelectQueryString("INFORMATION_SCHEMA.COLUMNS",
-                                                      "TOP (1) SUBSTRING(CNOMBRECAMPO,31,11) AS FORMATOFECHA",
+                                                      "TOP (1) SUBSTRING(CNOMBRECAMPO,31,12) AS FORMATOFECHA",
                                                        "WHERE (TABLE_NAME = 'admDocumentos' AND COLUMN_NAME = 'CFECHA')",
                                                        conexion);
 
@@ -413,14 +413,18 @@ namespace SistemaRecosteo.Clases
                     salida = "MM/dd/yyyy";
                 }
 
-            
-                conexion.Close();
-
             }
             catch (Exception e)
             {
                 error = true;
                 mensajeError = e.Message;
+            }
+            finally
+            {
+                if (conexion != null)
+                {
+                    conexion.Close();
+                }
             }
 
             return salida;
