@@ -3,7 +3,7 @@ OUT = out
 NATIVE = $(patsubst stubs/native/%.c,$(OUT)/lib%.so,$(wildcard stubs/native/*.c))
 
 all: $(NATIVE)
-	dotnet build 001_SDK/SDK.csproj -nologo -v q
+	dotnet build SDK/SDK.csproj -nologo -v q
 
 $(OUT)/lib%.so: stubs/native/%.c
 	mkdir -p $(OUT)
