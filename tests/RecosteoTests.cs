@@ -11,7 +11,7 @@ namespace Tests
 {
     public class RecosteoTests : Entorno
     {
-        private static string[] Productos(Form form)
+        private static string[] ProductosListados(Form form)
         {
             var tabla = (DataTable)Control<DataGridView>(form, "dgvProductos").DataSource;
             return tabla == null ? new string[0] : tabla.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
@@ -46,14 +46,14 @@ namespace Tests
 
                 clasificacion1.SelectedIndex = 1;
                 Control<Button>(form, "btnBuscar").PerformClick();
-                porClasificacion = Productos(form);
+                porClasificacion = ProductosListados(form);
 
                 clasificacion1.SelectedIndex = 0;
                 Control<CheckBox>(form, "chkFechas").Checked = true;
                 Control<DateTimePicker>(form, "dtpFechaInicial").Value = new DateTime(2026, 3, 1);
                 Control<DateTimePicker>(form, "dtpFechaFinal").Value = new DateTime(2026, 3, 31);
                 Control<Button>(form, "btnBuscar").PerformClick();
-                porFechas = Productos(form);
+                porFechas = ProductosListados(form);
 
                 Control<DateTimePicker>(form, "dtpFechaInicial").Value = new DateTime(2025, 1, 1);
                 Control<DateTimePicker>(form, "dtpFechaFinal").Value = new DateTime(2025, 1, 2);

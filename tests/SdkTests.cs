@@ -10,7 +10,7 @@ namespace Tests
     public class SdkTests : Entorno
     {
         /// <summary>recosteoIDProd.txt as frmRecosteo writes it, with the tests' bitácora.</summary>
-        private static void Archivo_(string rango, string hora = "None", string reanudar = "None", string fechas = "None",
+        private static void EscribirArchivo(string rango, string hora = "None", string reanudar = "None", string fechas = "None",
                                      string clasificaciones = "None", string codigos = "None")
         {
             File.WriteAllLines(Archivo, new[] { clasificaciones, codigos, rango, "2026■3■" + Bitacora, hora, reanudar, fechas });
@@ -42,7 +42,7 @@ namespace Tests
         public void Corrida_RecuesteaCadaProductoUnaVezEnOrdenYCierra()
         {
             Productos();
-            Archivo_("P001■P004", clasificaciones: "10■None■None■None■None■None", codigos: "A■None■None■None■None■None");
+            EscribirArchivo("P001■P004", clasificaciones: "10■None■None■None■None■None", codigos: "A■None■None■None■None■None");
             Label porcentaje = null;
             Correr(sdk => porcentaje = Control<Label>(sdk, "lbPercent"));
             Assert.Equal(new[] { "P001", "P003" }, Recosteados());
@@ -55,7 +55,7 @@ namespace Tests
         public void Detener_ParaTrasElProductoEnCurso()
         {
             Productos();
-            Archivo_("P001■P003");
+            EscribirArchivo("P001■P003");
             Correr(sdk => Control<Label>(sdk, "lbPercent").TextChanged += (s, e) => Control<Button>(sdk, "btnRecosteo").PerformClick());
             Assert.Equal(new[] { "P001" }, Recosteados());
             // A stopped run keeps its resume point.
@@ -70,7 +70,7 @@ namespace Tests
             {
                 System.Threading.Thread.Sleep(1000);
             }
-            Archivo_("P001■P003", hora: "CHK■" + DateTime.Now.ToString("HH:mm"), reanudar: "P002");
+            EscribirArchivo("P001■P003", hora: "CHK■" + DateTime.Now.ToString("HH:mm"), reanudar: "P002");
             Correr();
             Assert.Empty(Recosteados());
             Assert.Equal("P002", Pendiente());
@@ -82,7 +82,7 @@ namespace Tests
             Productos();
             Sql("INSERT INTO Tmp_FechasModificacion VALUES (2)");
             // P001 was changed before the range, P002 is listed as already changed, P003 on its last day.
-            Archivo_("P001■P003", fechas: "CHK■" + new DateTime(2026, 3, 2).ToShortDateString() + "■" + new DateTime(2026, 3, 3).ToShortDateString());
+            EscribirArchivo("P001■P003", fechas: "CHK■" + new DateTime(2026, 3, 2).ToShortDateString() + "■" + new DateTime(2026, 3, 3).ToShortDateString());
             Correr();
             Assert.Equal(new[] { "P003" }, Recosteados());
         }
@@ -91,7 +91,7 @@ namespace Tests
         public void SinArchivoOSinProductos_AvisaYCierra()
         {
             Productos();
-            Archivo_("X001■X999");
+            EscribirArchivo("X001■X999");
             Assert.Equal("No se hay productos que procesar!", Correr().Mensajes.Single());
             Assert.Equal("None", Pendiente());
             File.Delete(Archivo);
@@ -103,7 +103,7 @@ namespace Tests
         {
             Productos();
             Ini("BDsPrincipales.ini", "[database]", "Empresa=");
-            Archivo_("P001■P003");
+            EscribirArchivo("P001■P003");
             Assert.Empty(Correr().Mensajes);
             Assert.Empty(Recosteados());
         }
@@ -112,7 +112,7 @@ namespace Tests
         public void ProductoQueFalla_CierraYLaSiguienteCorridaSeReanudaAhi()
         {
             Productos();
-            Archivo_("P001■P003");
+            EscribirArchivo("P001■P003");
             // After the first product the bitácora becomes a folder, so the second one cannot be written.
             Correr(sdk => Control<Label>(sdk, "lbPercent").TextChanged += (s, e) =>
             {

@@ -101,7 +101,7 @@ namespace SDK
                 DateTime dtIni = new DateTime();
                 DateTime dtFin = new DateTime();
 
-                var srtFormatoFechas = ClsMet.SELECT_FormatoFechaSQL();
+                var strFormatoFechas = ClsMet.SELECT_FormatoFechaSQL();
 
                 // Dates are parsed only when the date filter is enabled; a bad value throws into
                 // the catch below.
@@ -156,7 +156,7 @@ namespace SDK
                 if (ChkFiltro)
                 {
                     where.AppendLine("AND convert(datetime,convert(varchar(8),Prod.CFECHAULTIMAMODIFICACION,112))");
-                    where.AppendLine("    BETWEEN convert(datetime,'" + dtIni.ToString(srtFormatoFechas) + "',108) AND convert(datetime,'" + dtFin.ToString(srtFormatoFechas) + "',108)");
+                    where.AppendLine("    BETWEEN convert(datetime,'" + dtIni.ToString(strFormatoFechas) + "',108) AND convert(datetime,'" + dtFin.ToString(strFormatoFechas) + "',108)");
                     where.AppendLine(
                         "AND Prod.CIDPRODUCTO NOT IN (SELECT DISTINCT(CIDPRODUCTO) FROM Tmp_FechasModificacion)");
                 }
@@ -403,7 +403,7 @@ namespace SDK
                 };
         }
 
-        private void mensajesRTB(double porc)
+        private void mostrarPorcentaje(double porc)
         {
             porcent = porc;
             // Runs on the worker thread; Invoke blocks until the label has been updated on the UI
@@ -483,7 +483,7 @@ namespace SDK
                             }
                             else
                             {
-                                mensajesRTB(porc);
+                                mostrarPorcentaje(porc);
                             }
                         }
                         // A stopped run keeps its resume point; only a finished one clears it.

@@ -53,10 +53,10 @@ namespace SDK
             long resultado;
             UIntPtr registryKey;
             resultado = SDK.RegOpenKeyEx(HKEY_LOCAL_MACHINE, sRegistro, 0, 0x1, out registryKey);
-            UInt32 resultado1 = 1024;
+            UInt32 longitudBuffer = 1024;
             System.Text.StringBuilder Buffer = new System.Text.StringBuilder(1024);
             UInt32 regType = 0;
-            resultado = SDK.RegQueryValueEx(registryKey, "DirectorioBase", 0, out regType, Buffer, ref resultado1);
+            resultado = SDK.RegQueryValueEx(registryKey, "DirectorioBase", 0, out regType, Buffer, ref longitudBuffer);
             resultado = SDK.RegCloseKey(registryKey);
             resultado = SDK.SetCurrentDirectory(Buffer.ToString());
 
@@ -67,7 +67,7 @@ namespace SDK
             String strRutaSDK = objINI.IniReadValue("SDK", "RutaSDK");
             String strAliasBD = objINI.IniReadValue("SDK", "Usuario");
 
-            Boolean blnGAA = false;
+            Boolean blnCerrarEmpresa = false;
             if (strAliasSDK != "")
             {
                 if (strAliasBD != "")
@@ -77,7 +77,7 @@ namespace SDK
 
                     if (iResult == 0)
                     {
-                        blnGAA = true;
+                        blnCerrarEmpresa = true;
                         iResult = SDK.fInicioSesionSDKCONTPAQi(strAliasBD, strRutaSDK);
                         if (iResult == 0)
                             iResult = SDK.fAbreEmpresa(empresa);
@@ -91,7 +91,7 @@ namespace SDK
 
                     if (bRegresa)
                     {
-                        if (blnGAA)
+                        if (blnCerrarEmpresa)
                             SDK.fCierraEmpresa();
                         SDK.fTerminaSDK();
                     }

@@ -58,10 +58,10 @@ namespace SistemaRecosteo
                 MessageBox.Show("No se encontró el registro del sistema está mal instalado");
                 return true;
             }
-            uint lpType = 1024;
+            uint lpcbData = 1024;
             StringBuilder ValorRegistro = new StringBuilder(1024);
             uint dwType = 0;
-            lResult = SDK.RegQueryValueEx(hKeyResult, "DIR_SDK", 0, out dwType, ValorRegistro, ref lpType);
+            lResult = SDK.RegQueryValueEx(hKeyResult, "DIR_SDK", 0, out dwType, ValorRegistro, ref lpcbData);
             lResult = SDK.RegCloseKey(hKeyResult);
             lResult = SDK.SetCurrentDirectory(ValorRegistro.ToString());
 

@@ -106,14 +106,14 @@ namespace SistemaRecosteo
             string sqlQuery = "Select " + recibeCampos + " from " + recibeTabla + " " + recibeWhere;
             SqlCommand execSql = new SqlCommand(sqlQuery, recibeConexion);
             SqlDataReader reader = execSql.ExecuteReader();
-            double regresaId = 0;
+            double regresaValor = 0;
             if (reader.Read())
             {
                 if (reader[0] != DBNull.Value)
-                    regresaId = Convert.ToDouble(reader[0].ToString());
+                    regresaValor = Convert.ToDouble(reader[0].ToString());
             }
             reader.Close();
-            return regresaId;
+            return regresaValor;
         }
 
         public string getSelectQueryString(string recibeTabla, string recibeCampos, string recibeWhere, SqlConnection recibeConexion)

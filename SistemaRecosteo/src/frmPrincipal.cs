@@ -129,9 +129,9 @@ namespace SistemaRecosteo
             if (Properties.Settings.Default.Licencia)
             {
                 //--se llamara a la ventana de frmRecosteo
-                frmRecosteo frmReosteo = new frmRecosteo();
-                frmReosteo.ShowDialog();
-                frmReosteo.Dispose();
+                frmRecosteo frmRecosteo = new frmRecosteo();
+                frmRecosteo.ShowDialog();
+                frmRecosteo.Dispose();
             }
             else
             {

@@ -154,7 +154,7 @@ namespace SistemaRecosteo.Clases
         /// <returns></returns>
         public DataTable SELECT_Productos(string[] clasificaciones,
                                           bool filtrarProductosMovtosFecha,
-                                          DateTime fechaInio,
+                                          DateTime fechaInicio,
                                           DateTime fechaFin,
                                           string codigoProductoInicial,
                                           string codigoProductoFinal)
@@ -225,7 +225,7 @@ namespace SistemaRecosteo.Clases
                     where.AppendLine("admMovimientos");
                     where.AppendLine("WHERE");
                     where.AppendLine("PFK_CTIPOMOVIMIENTO IN ('I','R')");
-                    where.AppendLine("AND CFECHA BETWEEN '" + fechaInio.ToString(formatoFechaEmpresa) + "' AND '" + fechaFin.ToString(formatoFechaEmpresa) + "'");
+                    where.AppendLine("AND CFECHA BETWEEN '" + fechaInicio.ToString(formatoFechaEmpresa) + "' AND '" + fechaFin.ToString(formatoFechaEmpresa) + "'");
                     where.AppendLine(" GROUP BY PK_CCODIGOPRODUCTO)");
                 }
                 where.AppendLine("GROUP BY PK_CCODIGOPRODUCTO )");
