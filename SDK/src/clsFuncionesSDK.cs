@@ -25,7 +25,6 @@ namespace SDK
         }
         public bool fAbreSDK(int iSistema, string empresa)
         {
-            System.Text.StringBuilder sAlmacen = new System.Text.StringBuilder(512);
             int iResult = 0;
             Boolean bRegresa = false;
             string sRegistro = "";

@@ -16,17 +16,8 @@ namespace SDK
     class clsFuncionesSQL
     {
         clsAdministradorINI objIni = new clsAdministradorINI(Path.GetDirectoryName(Application.ExecutablePath) + @"\Delta_Torvovan.ini");
-        SqlConnection con;
         public SqlConnection doConexionSQLComercial()
         {
-            String strServidor = objIni.IniReadValue("BD", "Origen").Trim();
-
-            String[] strServidor1 = strServidor.Split('\\');
-            String strServidor2 = "";
-            foreach (String strSub in strServidor1)
-            {
-                strServidor2 = strSub;
-            }
             SqlConnection cnnSQLOrigen = new SqlConnection();
             String strNombreBDOrigenSQL = ("Data source=" + objIni.IniReadValue("BD", "String") + ";user id=" + objIni.IniReadValue("BD", "Usuario") + ";password=" + objIni.IniReadValue("BD", "Password") + ";database=" + objIni.IniReadValue("BD", "Origen"));
             cnnSQLOrigen.ConnectionString = strNombreBDOrigenSQL;

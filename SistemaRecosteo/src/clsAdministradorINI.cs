@@ -22,7 +22,7 @@ namespace SistemaRecosteo
         public string IniReadValue(string Section, string Key)
         {
             StringBuilder Temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", Temp, 255, this.path);
+            GetPrivateProfileString(Section, Key, "", Temp, 255, this.path);
             return Temp.ToString();
         }
     }

@@ -23,7 +23,6 @@ namespace SistemaRecosteo
         //Procedimineto para vinculación del SDK
         public bool fAbreSDK(int iSistema, string empresa)
         {
-            StringBuilder sMessage = new StringBuilder(512);
             int iError = 0;
 
             bool error = false;

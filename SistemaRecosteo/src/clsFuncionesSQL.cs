@@ -9,8 +9,6 @@ namespace SistemaRecosteo
     {        
         clsAdministradorINI objIni = new clsAdministradorINI(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + @"\Config.ini");
 
-        SqlConnection con;
-
         public SqlConnection doConexionSQLComercial()
         {
             string[] arrServidor = (objIni.IniReadValue("Conexión", "Server").Trim().Split('\\'));
